@@ -242,7 +242,7 @@ public class _AI_Controll : _baseClass {
             if (hit.collider.tag == "Player")
             {
 
-                // Player on the right: headings below 270 turn 90 degrees right.
+                // Player on the right: turn 90 degrees right, for example 270 becomes 0.
                 if (C_Angle < 90)
                 {
                     transform.eulerAngles = new Vector3(0.0f, 90.0f, 0.0f);
@@ -257,7 +257,7 @@ public class _AI_Controll : _baseClass {
                 }
                 else if (C_Angle > 180)
                 {
-                    transform.eulerAngles = new Vector3(0.0f, 180.0f, 0.0f);
+                    transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
                 }
 
                 speed = AIFast_Speed;

@@ -386,6 +386,10 @@ r18, r19, r20, r21, r22, r23, r24, r25, r26, r27;//Saved Data of No. of Stars on
                         Level = 10;
                         Application.LoadLevel("Level10");
                     }
+                    else
+                    {
+                        Application.LoadLevel("NoEnoughStar");
+                    }
                 }
                 if (l11.HitTest(Pos))
                 {
@@ -468,6 +472,10 @@ r18, r19, r20, r21, r22, r23, r24, r25, r26, r27;//Saved Data of No. of Stars on
                         audio.PlayOneShot(ClickSound);
                         Level = 19;
                         Application.LoadLevel("Level19");
+                    }
+                    else
+                    {
+                        Application.LoadLevel("NoEnoughStar");
                     }
                 }
                 if (l20.HitTest(Pos))
