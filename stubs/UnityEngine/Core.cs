@@ -99,7 +99,6 @@ namespace UnityEngine
 		public string tag => gameObject.tag;
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Camera camera => GetComponent<Camera>();
-		public Renderer renderer => GetComponent<Renderer>();
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		internal virtual Component Copy() => (Component)MemberwiseClone();
 	}
@@ -126,10 +125,15 @@ namespace UnityEngine
 			Engine.Resume( new Engine.Routine { owner = this, body = routine } );
 		}
 
+		/// <summary>An exception is logged, as the engine does, and the frame goes on.</summary>
 		internal void Call( string method, object value )
 		{
 			var m = GetType().GetMethod( method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic );
-			m?.Invoke( this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { value }, null );
+			try {
+				m?.Invoke( this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { value }, null );
+			} catch ( Exception e ) {
+				Engine.log.Add( "error: " + GetType().Name + "." + method + ": " + e.Message );
+			}
 		}
 	}
 
@@ -287,7 +291,6 @@ namespace UnityEngine
 			touching.Clear();
 			doomed.Clear();
 			Application.pending = null;
-			Application.loadedLevelName = scene;
 			log.Add( "scene loaded " + scene );
 			onLoad?.Invoke( scene );
 		}

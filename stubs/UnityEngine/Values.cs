@@ -119,7 +119,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName;
 		public static bool quitting;
 		internal static string pending;
 
