@@ -255,7 +255,7 @@ namespace UnityEngine
 				b.Call( "Update", null );
 
 			foreach ( var r in routines.ToList() )
-				if ( r.owner && r.frame < frame && Time.time >= r.until )
+				if ( r.frame < frame && Time.time >= r.until )
 					Resume( r );
 
 			var colliders = live.Select( o => o.GetComponent<Collider>() ).Where( c => c != null ).ToList();
