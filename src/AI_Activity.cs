@@ -15,27 +15,28 @@ public class AI_Activity : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Drives straight only while nothing lies within 7 units ahead; otherwise it stays in
-		// place and rotates.
-		if(!Physics.Raycast(transform.position, transform.forward,7.0f))
+		// Drives straight only while nothing lies within inFront units ahead; otherwise it stays
+		// in place and rotates toward a clear side.
+		if(!Physics.Raycast(transform.position, transform.forward,inFront))
 		{
 			transform.Translate(Vector3.forward * speed * Time.smoothDeltaTime);
 		}
 		else
 		{
-			if(!Physics.Raycast(transform.position, -transform.right,4.0f))
+			if(!Physics.Raycast(transform.position, -transform.right,leftRight))
+			{
+				direction = -1;
+
+			}
+			else if(!Physics.Raycast(transform.position, transform.right,leftRight))
 			{
 				direction = 1;
 
 			}
-			else if(!Physics.Raycast(transform.position, transform.right,4.0f))
-			{
-				direction = 1;
 
-			}
-
-			// At rotateSpeed 10 this is 900 degrees per second, scaled by smoothed frame time.
-			transform.Rotate(Vector3.up , (90 * rotateSpeed) * Time.smoothDeltaTime);
+			// At rotateSpeed 10 this is 900 degrees per second, scaled by smoothed frame time; a
+			// negative direction turns left.
+			transform.Rotate(Vector3.up , direction * (90 * rotateSpeed) * Time.smoothDeltaTime);
 		}
 	}
 }

@@ -28,9 +28,9 @@ public class CarControll : MonoBehaviour {
 		{
 			CurrentAngle = coll.gameObject.transform.eulerAngles.y;
 			
-			// The cast truncates, so only marker yaws from 0, 90, 180, 270 or 360 up to the next
-			// whole degree match; any other yaw leaves the heading unchanged.
-			int temp_angle =  (int) CurrentAngle;
+			// Rounded, so only marker yaws within half a degree of 0, 90, 180, 270 or 360 match;
+			// any other yaw leaves the heading unchanged.
+			int temp_angle =  Mathf.RoundToInt(CurrentAngle);
 			switch(temp_angle)
 			{
 			case 0 :

@@ -108,8 +108,7 @@ public class _AI_Controll : _baseClass {
             }
             if (hit.collider.tag == "wall")
             {
-                // destAngle keeps the heading from before the turn. The wall nudging below reads
-                // it, and it changes only when a car or wall is hit ahead.
+                // destAngle keeps the heading from before the turn, which the turn methods read.
                 destAngle = transform.eulerAngles.y;
                 
                 if(Rand > 4   )
@@ -141,8 +140,8 @@ public class _AI_Controll : _baseClass {
 
         }
 
-        // Order matters: each ray that hits overwrites speed, so the last hitting ray among
-        // forward, back, left and right sets this frame's speed.
+        // Each ray that hits sets speed; a ray that sees no player keeps a faster speed that an
+        // earlier ray set, so the car chases fast once any ray sees the player.
         if (Physics.Raycast(transform.position, Front, out hit, 80.0f) )
         {
             if (hit.collider.tag == "Player" && !isOver )
@@ -155,7 +154,7 @@ public class _AI_Controll : _baseClass {
             {
                 speed = AINormal_Speed;
 				audio.enabled = true;
-                audio.Play();
+                if (!audio.isPlaying && !isOver && !isLevelClear) audio.Play();
                 audio.loop = false;
 
             }
@@ -193,7 +192,7 @@ public class _AI_Controll : _baseClass {
             }
             else
             {
-                speed = AINormal_Speed;
+                speed = Mathf.Max(speed, AINormal_Speed);
             }
             Debug.DrawLine(transform.position, hit.point, Color.green);
 
@@ -230,7 +229,7 @@ public class _AI_Controll : _baseClass {
             }
             else
             {
-                speed = AINormal_Speed;
+                speed = Mathf.Max(speed, AINormal_Speed);
             }
             Debug.DrawLine(transform.position, hit.point, Color.blue);
 
@@ -265,7 +264,7 @@ public class _AI_Controll : _baseClass {
             }
             else
             {
-                speed = AINormal_Speed;
+                speed = Mathf.Max(speed, AINormal_Speed);
             }
 
             Debug.DrawLine(transform.position, hit.point, Color.blue);
@@ -288,7 +287,9 @@ public class _AI_Controll : _baseClass {
         speed = 0.0f;
 
         // Within 1.5 units of a side wall, the car is pushed 2 units per second along the world
-        // axis away from it. For example, at heading 0 a left wall pushes toward +x.
+        // axis away from it, by the heading this frame's rays were cast at. For example, at
+        // heading 0 a left wall pushes toward +x.
+        destAngle = C_Angle;
         if(Physics.Raycast(transform.position, left, out hit , 1.5f)  && hit.collider.tag== "wall")
         {
 

@@ -226,9 +226,9 @@ void OnSameCar()
 	{
 		
 		yield return new WaitForSeconds(tm);
-		// The cast truncates, so only markers at exactly 0, 90, 180, 270 or 360 change the
-		// heading; a yaw of 89.99 becomes 89 and is ignored.
-		int x =  (int)CurrentAngle;
+		// Rounded, so markers within half a degree of 0, 90, 180, 270 or 360 change the heading; a
+		// yaw of 89.99 becomes 90.
+		int x =  Mathf.RoundToInt(CurrentAngle);
 			
 		switch(x)
 		{

@@ -14,7 +14,7 @@ public class  _BonusScorePopup : _baseClass
 	
 	Vector3 setpos ;
 	
-	float xBound ;
+	public float xBound ;
 	
 
 	void  Start ()

@@ -277,18 +277,6 @@ r18, r19, r20, r21, r22, r23, r24, r25, r26, r27;//Saved Data of No. of Stars on
                     }
                 }
                 
-                // The star text is refreshed only on click frames, and only after any sheet change
-                // above. A negative total shows as 0.
-                if (star < 0)
-                {
-                    Star_3gs.text = "0";
-                    Star_ipad.text = "0";
-                }
-                else
-                {
-                    Star_3gs.text = "" + star;
-                    Star_ipad.text = "" + star;
-                }
                 // Level 1 has no unlock check, so it is always playable.
                 if (l1.HitTest(Pos))
                 {
@@ -556,6 +544,18 @@ r18, r19, r20, r21, r22, r23, r24, r25, r26, r27;//Saved Data of No. of Stars on
                     audio.PlayOneShot(ClickSound);
                     Application.LoadLevel("Menu");
                 }
+            }
+            // The star text is refreshed every frame, after any sheet change above. A negative
+            // total shows as 0.
+            if (star < 0)
+            {
+                Star_3gs.text = "0";
+                Star_ipad.text = "0";
+            }
+            else
+            {
+                Star_3gs.text = "" + star;
+                Star_ipad.text = "" + star;
             }
 
         }

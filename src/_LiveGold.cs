@@ -23,10 +23,10 @@ public class _LiveGold : _baseClass {
 	
 		if(isCount && !isOver && !isLevelClear){
 		// Counting speed scales with the target, so the count reaches Tcounter in about two
-		// seconds whatever its size; with Tcounter 0 the counter never moves.
+		// seconds whatever its size; with Tcounter 0 it ends at once.
 		Counter= Counter + Time.deltaTime*(Tcounter/2);
 		
-		if(Counter > Tcounter)
+		if(Counter >= Tcounter)
 		{
 		audio.pitch=(1);
 		audio.PlayOneShot(BonusSound);

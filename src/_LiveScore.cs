@@ -23,10 +23,10 @@ public class _LiveScore : _baseClass {
 	
 		if(isCount){
 		// Rate is Tcounter/2 per second, so any target is reached in about two seconds; a zero
-		// target never counts up.
+		// target ends at once.
 		Counter= Counter + Time.deltaTime*(Tcounter/2);
 		
-		if(Counter > Tcounter)
+		if(Counter >= Tcounter)
 		{
 		audio.pitch=(1);
 		audio.PlayOneShot(BonusSound);

@@ -12,22 +12,23 @@ public class CarTests : Play
 	[Fact]
 	public void ChasingCar_drives_at_the_normal_speed_while_it_sees_walls()
 	{
-		Chase( "box Wall wall 0 0 60 40 2 2", "run 60" );
+		var said = Chase( "box Wall wall 0 0 60 40 2 2", "run 60" );
 		Assert.InRange( At( "Car" ).z, 9.9f, 10.1f );
+		Assert.Single( said.Split( '\n' ), l => l == "sound Car" );
 		Assert.Equal( 0, Heading( "Car" ) );
 	}
 
 	[Fact]
 	public void ChasingCar_speeds_up_toward_the_player_ahead_and_catching_it_ends_the_game()
 	{
-		Chase( "add CarControll Player Player 0 0 30", "run 60" );
+		Chase( "add CarControll Player Player 0 0 30", "box Back wall 0 0 -20 40 2 2", "run 60" );
 		Assert.InRange( At( "Car" ).z, 14.9f, 15.1f );
 		Assert.False( _baseClass.isOver );
 		Do( "run 60" );
 		Assert.True( _baseClass.isOver );
 		Assert.True( _baseClass.isHealth );
 		float z = At( "Car" ).z;
-		Do( "run 10" );
+		Assert.DoesNotContain( "sound Car", Do( "run 10" ) );
 		Assert.Equal( z, At( "Car" ).z );
 	}
 
@@ -57,6 +58,10 @@ public class CarTests : Play
 	{
 		Chase( "box Side wall -1.5 0 20 1 2 60", "run 30" );
 		Assert.InRange( At( "Car" ).x, 0.4f, 0.6f );
+		Do( "load Empty" );
+		Chase( "box Other aicar 0 0 2.5 1 1 1", "box Side wall 1.5 0 -20 1 2 60", "run 30" );
+		Assert.Equal( 180, Heading( "Car" ) );
+		Assert.InRange( At( "Car" ).x, -0.6f, -0.4f );
 	}
 
 	[Fact]
@@ -96,6 +101,8 @@ public class CarTests : Play
 		Do( "add CarControll Player Player 50 0 50", "add _AI_Controll_RB Opp aicar 0 0 0 90", "set Opp.speed 6" );
 		Do( "box M path 3 0 0 2 2 2 0 trigger", "run 30" );
 		Assert.Equal( 0, Heading( "Opp" ) );
+		Do( "box N path 3 0 3 2 2 2 89.99 trigger", "run 30" );
+		Assert.Equal( 90, Heading( "Opp" ) );
 		Do( "load Empty", "add CarControll Player Player 50 0 50", "add _AI_Controll_RB Opp aicar 0 0 0 90", "box O aicar 8 0 0 1 1 1", "run 1" );
 		Assert.Equal( 270, Heading( "Opp" ) );
 		Do( "load Empty", "add CarControll Player Player 0 0 20", "add _AI_Controll_RB Opp aicar 0 0 0 90", "run 5" );
@@ -106,10 +113,10 @@ public class CarTests : Play
 	public void WanderingCar_turns_on_the_spot_until_the_way_is_clear_then_drives()
 	{
 		Do( "add AI_Activity W Untagged 0 0 0 0", "box Wall wall 0 0 5 4 2 2", "run 2" );
-		Assert.InRange( Heading( "W" ), 29, 31 );
+		Assert.InRange( Heading( "W" ), 329, 331 );
 		Assert.Equal( 0, At( "W" ).z );
 		Do( "run 6" );
-		Assert.InRange( Heading( "W" ), 29, 31 );
+		Assert.InRange( Heading( "W" ), 329, 331 );
 		Assert.InRange( At( "W" ).z, 1.6f, 1.8f );
 	}
 
@@ -121,6 +128,8 @@ public class CarTests : Play
 		Assert.Equal( 90, Heading( "Player" ) );
 		Do( "move Player 0 0 10", "run 1" );
 		Assert.Equal( 90, Heading( "Player" ) );
+		Do( "box P path 0 0 15 2 2 2 269.99 trigger", "move Player 0 0 15", "run 1" );
+		Assert.Equal( 270, Heading( "Player" ) );
 	}
 
 	[Fact]

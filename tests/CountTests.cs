@@ -16,6 +16,9 @@ public class CountTests : Play
 		Assert.Equal( 0.7f, Obj( "S.GameScore" ).transform.localScale.x );
 		Do( "run 15" );
 		Assert.Equal( 0.59f, Obj( "S.GameScore" ).transform.localScale.x );
+		Do( "load Empty", "add _LiveScore Z", "run 1", "set _LiveScore.isCount true" );
+		Assert.Contains( "sound BonusSound", Do( "run 1" ) );
+		Assert.False( _LiveScore.isCount );
 	}
 
 	[Fact]
@@ -27,6 +30,9 @@ public class CountTests : Play
 		Do( "set _baseClass.isOver true", "set _baseClass.TempGold 99", "set _LiveGold.Tcounter 99", "set _LiveGold.isCount true" );
 		Assert.DoesNotContain( "sound", Do( "run 130" ) );
 		Assert.Equal( "30", Get<TextMesh>( "G.GameScore" ).text );
+		Do( "load Empty", "set _baseClass.isOver false", "add _LiveGold Z", "run 1", "set _LiveGold.isCount true" );
+		Assert.Contains( "sound BonusSound", Do( "run 1" ) );
+		Assert.False( _LiveGold.isCount );
 	}
 
 	[Fact]
@@ -40,6 +46,9 @@ public class CountTests : Play
 		Assert.InRange( x, 0, 0.02f );
 		Do( "run 10" );
 		Assert.Equal( x, At( "B.BonusImg" ).x );
+		Do( "set B.xBound 0.5", "set B.IsBonus true", "run 40" );
+		Assert.InRange( At( "B.BonusImg" ).x, 0.5f, 0.52f );
+		Assert.False( Get<_BonusScorePopup>( "B" ).IsBonus );
 	}
 
 	[Fact]

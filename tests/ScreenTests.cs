@@ -59,7 +59,6 @@ public class ScreenTests : Play
 		Assert.Equal( "0", Get<GUITexture>( "LevelSelect.l3" ).texture.name );
 		Assert.Equal( "70", Get<GUIText>( "LevelSelect.Gold_ipad" ).text );
 		Assert.Equal( "900", Get<GUIText>( "LevelSelect.Score_ipad" ).text );
-		Do( "click -1 -1" );
 		Assert.Equal( "5", Get<GUIText>( "LevelSelect.Star_ipad" ).text );
 		Assert.Contains( "scene loaded Level2", Do( "click LevelSelect.l2" ) );
 		Assert.Equal( 2, _baseClass.Level );

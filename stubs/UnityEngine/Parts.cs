@@ -103,22 +103,25 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	/// <summary>Plays nothing; each sound started goes to the engine's log for the host to print.</summary>
+	/// <summary>Plays nothing; each sound started or restarted goes to the engine's log for the host to print.</summary>
 	public class AudioSource : Behaviour
 	{
 		public float pitch = 1, volume = 1;
 		public bool loop;
 		bool playing;
 
+		/// <summary>From Play until Stop: a clip here has no length.</summary>
+		public bool isPlaying => playing;
+
 		public void PlayOneShot( AudioClip clip )
 		{
 			Engine.log.Add( "sound " + clip.name );
 		}
 
+		/// <summary>Starts the object's own sound from its beginning, even while it plays.</summary>
 		public void Play()
 		{
-			if ( !playing )
-				Engine.log.Add( "sound " + gameObject.name );
+			Engine.log.Add( "sound " + gameObject.name );
 			playing = true;
 		}
 

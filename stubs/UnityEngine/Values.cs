@@ -1,6 +1,6 @@
 // Stand-in for the game engine (not the engine itself): vectors, rectangles, colours, time, screen,
-// input, scenes, saved values, random numbers and the debug log. Only what src/, the example program
-// and the tests call.
+// input, scenes, saved values, random numbers, maths and the debug log. Only what src/, the example
+// program and the tests call.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -159,6 +159,14 @@ namespace UnityEngine
 
 		/// <summary>From min up to max, max excluded.</summary>
 		public static int Range( int min, int max ) => source.Next( min, max );
+	}
+
+	public static class Mathf
+	{
+		public static float Max( float a, float b ) => MathF.Max( a, b );
+
+		/// <summary>To the nearest whole number, a half to the even one.</summary>
+		public static int RoundToInt( float f ) => (int)MathF.Round( f );
 	}
 
 	public static class Debug
