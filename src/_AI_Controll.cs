@@ -20,7 +20,6 @@ public class _AI_Controll : _baseClass {
     public Transform Target;
     Vector3 Velocity;
     bool isSmoke;
-    GameObject go;
     float C_Angle;
     void Start()
     {
@@ -81,14 +80,14 @@ public class _AI_Controll : _baseClass {
             {
 
 
-                go = Instantiate(AICAR, instPoint1.transform.position, instPoint1.transform.rotation) as GameObject;
+                Instantiate(AICAR, instPoint1.transform.position, instPoint1.transform.rotation);
 
                 // Destroy takes effect after this frame, so the rest of Update still runs once.
                 Destroy(gameObject);
             }
             else if (!visibleVaule2)
             {
-                go = Instantiate(AICAR, instPoint2.transform.position, instPoint2.transform.rotation) as GameObject;
+                Instantiate(AICAR, instPoint2.transform.position, instPoint2.transform.rotation);
 
                 Destroy(gameObject);
             }

@@ -23,8 +23,8 @@ public class _LevelComplete : _baseClass
 		LevelGold.GetComponent< TextMesh >().text = string.Empty + TempGold;
 
 		// Particle show
-		if ( isLevelClear == true && _LevelComplete.isLCParticle == true ) {
-			_LevelComplete.isLCParticle = false;
+		if ( isLevelClear && isLCParticle ) {
+			isLCParticle = false;
 			StartCoroutine ( FireWorksStart (1.5f) );
 		}
 	}
@@ -32,7 +32,7 @@ public class _LevelComplete : _baseClass
 	IEnumerator FireWorksStart( float FWtime )
 	{
 		yield return new WaitForSeconds( FWtime );
-		GameObject go = Instantiate( StartParticle, StarPoint.transform.position, StarPoint.transform.rotation ) as GameObject;
+		Instantiate( StartParticle, StarPoint.transform.position, StarPoint.transform.rotation );
 
 		// A rating above 2 gets the first sound, anything else the second.
 		if ( LevelRate > 2 )
