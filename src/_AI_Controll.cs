@@ -73,10 +73,10 @@ public class _AI_Controll : _baseClass {
         if (Physics.Raycast(transform.position, Front, out hit, 30.0f) && hit.collider.tag == "dcoll")
         {
 
-            bool visibleVaule = instPoint1.GetComponent<_visiblity_set>().isOkay;
-            bool visibleVaule2 = instPoint2.GetComponent<_visiblity_set>().isOkay;
+            bool visibleValue = instPoint1.GetComponent<_visiblity_set>().isOkay;
+            bool visibleValue2 = instPoint2.GetComponent<_visiblity_set>().isOkay;
 
-            if (!visibleVaule)
+            if (!visibleValue)
             {
 
 
@@ -85,7 +85,7 @@ public class _AI_Controll : _baseClass {
                 // Destroy takes effect after this frame, so the rest of Update still runs once.
                 Destroy(gameObject);
             }
-            else if (!visibleVaule2)
+            else if (!visibleValue2)
             {
                 Instantiate(AICAR, instPoint2.transform.position, instPoint2.transform.rotation);
 

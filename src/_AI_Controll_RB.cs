@@ -228,9 +228,9 @@ void OnSameCar()
 		yield return new WaitForSeconds(tm);
 		// Rounded, so markers within half a degree of 0, 90, 180, 270 or 360 change the heading; a
 		// yaw of 89.99 becomes 90.
-		int x =  Mathf.RoundToInt(CurrentAngle);
+		int anglecheck =  Mathf.RoundToInt(CurrentAngle);
 			
-		switch(x)
+		switch(anglecheck)
 		{
 			case 0:
 			transform.eulerAngles = new Vector3(0,0,0);

@@ -70,9 +70,9 @@ public class _Ingame_Menu : _baseClass
 
 		if ( Input.GetMouseButtonDown( 0 ) )
 		{
-			Vector3 playAgain = Input.mousePosition;
+			Vector3 Pos = Input.mousePosition;
 
-			if ( PlayAgain.HitTest( playAgain ) )
+			if ( PlayAgain.HitTest( Pos ) )
 			{
 				// Pause is set before the short delay so the round stays halted until the scene
 				// loads.
@@ -120,7 +120,7 @@ public class _Ingame_Menu : _baseClass
 				Score = 0;
 			}
 
-			else if ( Exit.HitTest( playAgain ) )
+			else if ( Exit.HitTest( Pos ) )
 			{
 				_Hud.isPause = true;
 				audio.PlayOneShot( clickSound );

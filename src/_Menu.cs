@@ -62,22 +62,22 @@ public class _Menu : _baseClass {
 	
 		if(Input.GetMouseButtonDown(0))
 		{
-		Vector3 vec3= Input.mousePosition;
+		Vector3 Pos= Input.mousePosition;
 		
 				
 		
-			if(Play.HitTest(vec3))
+			if(Play.HitTest(Pos))
 			{
 			audio.PlayOneShot(clickSound);
 			Application.LoadLevel("LevelSelect");
 			}
 			
-			if(Credits.HitTest(vec3))
+			if(Credits.HitTest(Pos))
 			{
 			audio.PlayOneShot(clickSound);
 			}
 			
-			if(LevelInfo.HitTest(vec3))
+			if(LevelInfo.HitTest(Pos))
 			{
 			audio.PlayOneShot(clickSound);
 				// isSoundAlert stops repeated taps from stacking several sound settings panels;

@@ -35,8 +35,8 @@ public GUITexture BG;
 	void Update () {
 	 if(Input.GetMouseButtonDown(0))
 	 {
-	 Vector3 vec3=Input.mousePosition;
-	 if(Message.HitTest(vec3))
+	 Vector3 Pos=Input.mousePosition;
+	 if(Message.HitTest(Pos))
 	 Application.LoadLevel("LevelSelect");
 	 }
 	

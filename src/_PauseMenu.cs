@@ -31,8 +31,8 @@ float height;
 	
 	if(Input.GetMouseButtonDown(0))
 	{
-	Vector3 vec3= Input.mousePosition;
-	if(Menu.HitTest(vec3))
+	Vector3 Pos= Input.mousePosition;
+	if(Menu.HitTest(Pos))
 	{
 	audio.PlayOneShot(clickSound);
 	// Time.timeScale is set back to 1 on both paths because the paused game leaves it stopped, and
@@ -42,7 +42,7 @@ float height;
 	Application.LoadLevel("Menu");
 	
 	}
-	else if(resume.HitTest(vec3))
+	else if(resume.HitTest(Pos))
 	{
 	audio.PlayOneShot(clickSound);
 	_Hud.isPause=true;
