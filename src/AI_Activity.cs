@@ -16,19 +16,20 @@ public class AI_Activity : MonoBehaviour {
 	void Update () {
 	
 		// Drives straight only while nothing lies within inFront units ahead; otherwise it stays
-		// in place and rotates toward a clear side.
+		// in place and rotates away from a side that is blocked while the other is clear, else
+		// keeps the way it turns (right at the start).
 		if(!Physics.Raycast(transform.position, transform.forward,inFront))
 		{
 			transform.Translate(Vector3.forward * speed * Time.smoothDeltaTime);
 		}
 		else
 		{
-			if(!Physics.Raycast(transform.position, -transform.right,leftRight))
+			if(!Physics.Raycast(transform.position, -transform.right,leftRight) && Physics.Raycast(transform.position, transform.right,leftRight))
 			{
 				direction = -1;
 
 			}
-			else if(!Physics.Raycast(transform.position, transform.right,leftRight))
+			else if(!Physics.Raycast(transform.position, transform.right,leftRight) && Physics.Raycast(transform.position, -transform.right,leftRight))
 			{
 				direction = 1;
 

@@ -113,11 +113,15 @@ public class CarTests : Play
 	public void WanderingCar_turns_on_the_spot_until_the_way_is_clear_then_drives()
 	{
 		Do( "add AI_Activity W Untagged 0 0 0 0", "box Wall wall 0 0 5 4 2 2", "run 2" );
-		Assert.InRange( Heading( "W" ), 329, 331 );
+		Assert.InRange( Heading( "W" ), 29, 31 );
 		Assert.Equal( 0, At( "W" ).z );
 		Do( "run 6" );
-		Assert.InRange( Heading( "W" ), 329, 331 );
+		Assert.InRange( Heading( "W" ), 29, 31 );
 		Assert.InRange( At( "W" ).z, 1.6f, 1.8f );
+		// In a corner it turns away from the blocked side until the way is clear, not back and forth.
+		Do( "load Empty", "add AI_Activity W Untagged 0 0 0 0", "box Wall wall 0 0 6 20 2 1", "box LeftWall wall -3 0 0 1 2 6", "run 60" );
+		Assert.InRange( Heading( "W" ), 74, 76 );
+		Assert.True( At( "W" ).x > 10 );
 	}
 
 	[Fact]
